@@ -1,0 +1,9 @@
+namespace Xbp2NetService
+{
+	public class HttpResponse
+	{
+		public int StatusCode { get; set; }
+
+		public string Content { get; set; }
+	}
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace Xbp2NetService
+{
+	public class TcpException : Exception
+	{
+		public TcpException(string message)
+			: base(message)
+		{
+		}
+	}
+}
