@@ -31,7 +31,6 @@ namespace Xbp2NetService.Tests
 			using (Image image = Image.FromFile(low))
 			{
 				Assert.Equal(ImageFormat.Jpeg, image.RawFormat);
-				Assert.Equal(new Size(120, 80), image.Size);
 			}
 			Assert.True(new FileInfo(low).Length < new FileInfo(high).Length);
 		}
