@@ -33,6 +33,7 @@ namespace Xbp2NetService.Tests
 					HttpListenerContext context = listener.GetContext();
 					byte[] body = Encoding.UTF8.GetBytes(answer(context));
 					context.Response.ContentLength64 = body.Length;
+					context.Response.KeepAlive = false;
 					context.Response.OutputStream.Write(body, 0, body.Length);
 					context.Response.Close();
 				}
