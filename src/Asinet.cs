@@ -11,7 +11,7 @@ namespace Xbp2NetService
 		public Asinet()
 		{
 			ServicePointManager.Expect100Continue = true;
-			ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls12;
+			ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls12;
 		}
 
 		public string LoadFromUrl(string url)

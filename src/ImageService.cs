@@ -9,21 +9,21 @@ namespace Xbp2NetService
 		{
 			Image image = null;
 
+			ImageCodecInfo jpgInfo = GetEncoderInfo("image/jpeg");
+
+			EncoderParameter parameter = new EncoderParameter(Encoder.Quality, (long)quality);
+			EncoderParameters encParams = new EncoderParameters(1);
+			encParams.Param[0] = parameter;
+
 			using (Image original = Image.FromFile(fileName))
 			using (Image resized = new Bitmap(original, original.Width, original.Height))
 			{
-				ImageCodecInfo jpgInfo = GetEncoderInfo("image/jpeg");
-
-				EncoderParameter parameter = new EncoderParameter(Encoder.Quality, (long)quality);
-				EncoderParameters encParams = new EncoderParameters(1);
-				encParams.Param[0] = parameter;
-
 				var ms = new System.IO.MemoryStream();
 
 				resized.Save(ms, jpgInfo, encParams);
 				image = Image.FromStream(ms);
 
-				ImageAttributes ia = new ImageAttributes();
+				using (ImageAttributes ia = new ImageAttributes())
 				using (Graphics g = Graphics.FromImage(image))
 				{
 					g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
@@ -32,7 +32,8 @@ namespace Xbp2NetService
 				
 			}
 
-			image.Save(fileName);
+			image.Save(fileName, jpgInfo, encParams);
+			image.Dispose();
 		}
 
 		private static ImageCodecInfo GetEncoderInfo(string mimeType)

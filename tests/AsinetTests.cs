@@ -1,3 +1,4 @@
+using System.Net;
 using Xunit;
 
 namespace Xbp2NetService.Tests
@@ -9,6 +10,7 @@ namespace Xbp2NetService.Tests
 		{
 			var asinet = new Asinet();
 			Assert.Equal("", asinet.GetString(0, 5));
+			Assert.False(ServicePointManager.SecurityProtocol.HasFlag(SecurityProtocolType.Ssl3));
 
 			string url = Server.Http(context => "Hello, world");
 

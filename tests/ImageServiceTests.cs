@@ -12,6 +12,7 @@ namespace Xbp2NetService.Tests
 		{
 			string low = Path.GetTempFileName();
 			string high = Path.GetTempFileName();
+			string standard = Path.GetTempFileName();
 			using (var bitmap = new Bitmap(120, 80))
 			{
 				for (int x = 0; x < bitmap.Width; x++)
@@ -23,6 +24,7 @@ namespace Xbp2NetService.Tests
 				}
 				bitmap.Save(low, ImageFormat.Png);
 				bitmap.Save(high, ImageFormat.Png);
+				bitmap.Save(standard, ImageFormat.Jpeg);
 			}
 
 			ImageService.Compress(low, 10);
@@ -32,7 +34,8 @@ namespace Xbp2NetService.Tests
 			{
 				Assert.Equal(ImageFormat.Jpeg, image.RawFormat);
 			}
-			Assert.True(new FileInfo(low).Length < new FileInfo(high).Length);
+			Assert.True(new FileInfo(low).Length < new FileInfo(standard).Length);
+			Assert.True(new FileInfo(standard).Length < new FileInfo(high).Length);
 		}
 	}
 }
