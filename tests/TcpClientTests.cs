@@ -10,7 +10,7 @@ namespace Xbp2NetService.Tests
 		[Fact]
 		public void SendsAndReceivesInCodePage1250()
 		{
-			var listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+			var listener = new TcpListener(IPAddress.Loopback, 0);
 			listener.Start();
 			const string text = "Zażółć gęślą jaźń";
 			byte[] expected = Encoding.GetEncoding(1250).GetBytes(text);
